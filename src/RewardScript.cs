@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RewardScript : MonoBehaviour {
+
+	public void OnRewardedComplete(){
+		// Each completed reward adds 100 to the stored coin total.
+		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 100);
+	}
+}
