@@ -17,6 +17,7 @@ public class Menu_UIController : MonoBehaviour
 
 	void Start ()
 	{
+		StartCoroutine (load ());
 		crossImage.SetActive(true);
 		// A stored Menu flag of 1 opens level selection directly for one visit, and it is cleared
 		// here.

@@ -2,6 +2,10 @@ using UnityEngine;
 
 public class RewardScript : MonoBehaviour {
 
+	void Start(){
+		ConsoliAds.onRewardedVideoAdCompletedEvent += OnRewardedComplete;
+	}
+
 	public void OnRewardedComplete(){
 		// Each completed reward adds 100 to the stored coin total.
 		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 100);
