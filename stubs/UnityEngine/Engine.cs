@@ -93,7 +93,7 @@ namespace UnityEngine
         /// <summary>Clears the engine for the next test: objects, prefs, time, keys and loads.</summary>
         public static void Reset()
         {
-            objects.ToList().ForEach(Object.Destroy);
+            objects.Where(g => g.transform.parent == null).ToList().ForEach(Object.Destroy);
             invocations.Clear();
             routines.Clear();
             down.Clear();
@@ -121,7 +121,7 @@ namespace UnityEngine
             next.Clear();
         }
 
-        static bool Runs(MonoBehaviour b)
+        internal static bool Runs(MonoBehaviour b)
         {
             return b && b.enabled && b.gameObject.activeInHierarchy;
         }
@@ -140,7 +140,7 @@ namespace UnityEngine
         internal static void Added(MonoBehaviour b)
         {
             Call(b, "Awake");
-            if (b.enabled && b.gameObject.activeInHierarchy)
+            if (Runs(b))
                 Call(b, "OnEnable");
         }
 

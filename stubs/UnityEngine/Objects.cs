@@ -131,7 +131,7 @@ namespace UnityEngine
             activeSelf = value;
             if (!was && activeInHierarchy)
                 foreach (MonoBehaviour b in InTree<MonoBehaviour>().ToList())
-                    if (b.enabled && b.gameObject.activeInHierarchy)
+                    if (Engine.Runs(b))
                         Engine.Call(b, "OnEnable");
         }
 
