@@ -8,12 +8,15 @@ public class QuitApp : MonoBehaviour
 	public GameObject ExitPopup;
 	[SerializeField]
 	int AdIndex = 1;
+	float timeScaleBeforeExit = 1.0f;
 
 	void Start()
 	{
 		if (instance == null) {
 			instance = this;
 			DontDestroyOnLoad (this);
+		} else {
+			Destroy (gameObject);
 		}
 	}
 
@@ -41,6 +44,9 @@ public class QuitApp : MonoBehaviour
 
 	public void ShowQuitPanel ()
 	{
+		// A pause or objective panel may hold the time scale at 0; ExitNo returns to it.
+		if (!ExitPopup.activeSelf)
+			timeScaleBeforeExit = Time.timeScale;
 		ExitPopup.SetActive (true);
 		exitCount = 0;
 		ConsoliAds.Instance.ShowInterstitial (AdIndex);
@@ -58,7 +64,7 @@ public class QuitApp : MonoBehaviour
 
 	public void ExitNo ()
 	{
-		Time.timeScale = 1.0f;
+		Time.timeScale = timeScaleBeforeExit;
 		ExitPopup.SetActive (false);
 	}
 

@@ -6,6 +6,10 @@ public class RewardScript : MonoBehaviour {
 		ConsoliAds.onRewardedVideoAdCompletedEvent += OnRewardedComplete;
 	}
 
+	void OnDestroy(){
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= OnRewardedComplete;
+	}
+
 	public void OnRewardedComplete(){
 		// Each completed reward adds 100 to the stored coin total.
 		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 100);

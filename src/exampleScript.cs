@@ -14,6 +14,8 @@ public class exampleScript : MonoBehaviour, IGSSInAppPurchases{
 	/// reward is granted here.
 	/// </summary>
 	void Start (){ConsoliAds.onRewardedVideoAdCompletedEvent += onRewardedVideoAdCompleted;}
+
+	void OnDestroy (){ConsoliAds.onRewardedVideoAdCompletedEvent -= onRewardedVideoAdCompleted;}
 	
 	public void purchaseIAppItem(){GSSInAppPurchases.PurchaseItem("com.gss.head.shooter.american.city.sniper.coin_pack1",this);}
 

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,7 +12,6 @@ public abstract class Fresh
         Engine.Reset();
         LoadingTimer.iterator = 0;
         CFX_Demo_RotateCamera.rotating = true;
-        typeof(ConsoliAds).GetField("onRewardedVideoAdCompletedEvent", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
     protected static void Enter(Component trigger, GameObject other)

@@ -159,5 +159,13 @@ public class MenuTests : Fresh
         Engine.Frame(0.1f);
         Assert.Equal("GamePlay", Application.loadedLevelName);
         Assert.True(quit);
+
+        // Back in the menu, its new copy gives way to the one kept.
+        Application.LoadLevel(0);
+        Engine.Frame(0.1f);
+        QuitApp copy = Scenes.Menu().Quit;
+        Engine.Frame(0.1f);
+        Assert.False(copy);
+        Assert.True(quit.ExitPopup);
     }
 }

@@ -50,6 +50,7 @@ namespace UnityEngine
                 go.transform.SetParent(null);
                 foreach (GameObject part in go.Tree().ToList())
                 {
+                    part.components.OfType<MonoBehaviour>().ToList().ForEach(b => Engine.Call(b, "OnDestroy"));
                     part.destroyed = true;
                     part.components.ForEach(c => c.destroyed = true);
                     Engine.objects.Remove(part);
