@@ -14,6 +14,16 @@ public abstract class Fresh
         CFX_Demo_RotateCamera.rotating = true;
     }
 
+    /// <summary>The menu scene loaded again, as the host builds it after a load.</summary>
+    protected static MenuScene ReloadMenu()
+    {
+        Application.LoadLevel(0);
+        Engine.Frame(0.1f);
+        MenuScene scene = Scenes.Menu();
+        Engine.Frame(0.1f);
+        return scene;
+    }
+
     protected static void Enter(Component trigger, GameObject other)
     {
         trigger.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());

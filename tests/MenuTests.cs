@@ -124,10 +124,7 @@ public class MenuTests : Fresh
         Assert.False(intro.transform.parent.gameObject.activeSelf);
         Assert.True(intro.SoundObj.GetComponent<AudioSource>().isPlaying);
 
-        Application.LoadLevel(0);
-        Engine.Frame(0.1f);
-        intro = Scenes.Menu().Intro;
-        Engine.Frame(0.1f);
+        intro = ReloadMenu().Intro;
         Assert.False(intro.transform.parent.gameObject.activeSelf);
     }
 
@@ -161,10 +158,7 @@ public class MenuTests : Fresh
         Assert.True(quit);
 
         // Back in the menu, its new copy gives way to the one kept.
-        Application.LoadLevel(0);
-        Engine.Frame(0.1f);
-        QuitApp copy = Scenes.Menu().Quit;
-        Engine.Frame(0.1f);
+        QuitApp copy = ReloadMenu().Quit;
         Assert.False(copy);
         Assert.True(quit.ExitPopup);
     }

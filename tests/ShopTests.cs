@@ -99,11 +99,7 @@ public class ShopTests : Fresh
         Assert.Equal(800, PlayerPrefs.GetInt("Coins"));
 
         // The menu loaded again: the reward is still paid once.
-        Application.LoadLevel(0);
-        Engine.Frame(0.1f);
-        MenuScene again = Scenes.Menu();
-        Engine.Frame(0.1f);
-        again.Shop.WatchVideoss();
+        ReloadMenu().Shop.WatchVideoss();
         Assert.Equal(900, PlayerPrefs.GetInt("Coins"));
     }
 }
