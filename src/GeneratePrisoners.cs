@@ -29,7 +29,7 @@ public class GeneratePrisoners : MonoBehaviour {
     {
         for (int i=0; i < EnemiesPos.Length; i++)
         {
-            temp = Instantiate(EnemyPrefab, EnemiesPos[i].transform.position, Quaternion.identity) as GameObject;
+            temp = Instantiate(EnemyPrefab, EnemiesPos[i].transform.position, Quaternion.identity);
             temp.transform.rotation = temp.transform.localRotation;
             temp.SetActive(true);
             // Equipment follows the spawn index: 0, 2 and 4 get a weapon, 0, 3 and 6 get

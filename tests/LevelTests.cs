@@ -127,7 +127,7 @@ public class LevelTests : Fresh
     public void PlayerHitsKillEnemiesAndWeaponsClash()
     {
         LevelScene scene = Fight(out GameObject[] enemies);
-        GameObject boss = (GameObject)Object.Instantiate(scene.EnemyPrefab, Vector3.zero, Quaternion.identity);
+        GameObject boss = Object.Instantiate(scene.EnemyPrefab, Vector3.zero, Quaternion.identity);
         boss.tag = "Boss";
         boss.SetActive(true);
         Hit(scene.Fist, enemies[0], 25);

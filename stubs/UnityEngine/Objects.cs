@@ -67,10 +67,10 @@ namespace UnityEngine
         /// Copies the object with its children and its components' field values; references into
         /// the copied hierarchy are pointed at the copy, as Unity does.
         /// </summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var map = new Dictionary<Object, Object>();
-            GameObject copy = ((GameObject)original).Copy(map);
+            GameObject copy = (original as GameObject).Copy(map);
             foreach (Component c in map.Values.OfType<Component>())
                 for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -80,7 +80,7 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             foreach (MonoBehaviour b in copy.InTree<MonoBehaviour>())
                 Engine.Added(b);
-            return copy;
+            return copy as T;
         }
 
         public static void DontDestroyOnLoad(Object target)
