@@ -26,7 +26,7 @@ public class IncreaseBar : MonoBehaviour
       
         // The check runs before the value is added, so release happens on the first hit after the
         // meter is already at 22 or more.
-        if (sliderBar.value >= 11 + 11 && !stop)
+        if (sliderBar.value >= 22 && !stop)
         {
             Released();
         }
