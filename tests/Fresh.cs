@@ -14,12 +14,12 @@ public abstract class Fresh
         CFX_Demo_RotateCamera.rotating = true;
     }
 
-    /// <summary>The menu scene loaded again, as the host builds it after a load.</summary>
-    protected static MenuScene ReloadMenu()
+    /// <summary>Loads the level at this index and builds its scene, as the host does after a load.</summary>
+    protected static T Load<T>(int index, System.Func<T> build)
     {
-        Application.LoadLevel(0);
+        Application.LoadLevel(index);
         Engine.Frame(0.1f);
-        MenuScene scene = Scenes.Menu();
+        T scene = build();
         Engine.Frame(0.1f);
         return scene;
     }

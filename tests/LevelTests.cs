@@ -9,11 +9,7 @@ public class LevelTests : Fresh
     static LevelScene Play(int level)
     {
         PlayerPrefs.SetInt("LevelSelect", level);
-        Application.LoadLevel(1);
-        Engine.Frame(0.1f);
-        LevelScene scene = Scenes.Level();
-        Engine.Frame(0.1f);
-        return scene;
+        return Load(1, Scenes.Level);
     }
 
     // Level 1 after OK, with its two enemies spawned.

@@ -124,7 +124,7 @@ public class MenuTests : Fresh
         Assert.False(intro.transform.parent.gameObject.activeSelf);
         Assert.True(intro.SoundObj.GetComponent<AudioSource>().isPlaying);
 
-        intro = ReloadMenu().Intro;
+        intro = Load(0, Scenes.Menu).Intro;
         Assert.False(intro.transform.parent.gameObject.activeSelf);
     }
 
@@ -158,7 +158,7 @@ public class MenuTests : Fresh
         Assert.True(quit);
 
         // Back in the menu, its new copy gives way to the one kept.
-        QuitApp copy = ReloadMenu().Quit;
+        QuitApp copy = Load(0, Scenes.Menu).Quit;
         Assert.False(copy);
         Assert.True(quit.ExitPopup);
     }

@@ -99,7 +99,7 @@ public class ShopTests : Fresh
         Assert.Equal(800, PlayerPrefs.GetInt("Coins"));
 
         // The menu loaded again: the reward is still paid once.
-        ReloadMenu().Shop.WatchVideoss();
+        Load(0, Scenes.Menu).Shop.WatchVideoss();
         Assert.Equal(900, PlayerPrefs.GetInt("Coins"));
     }
 }
